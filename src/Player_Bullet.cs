@@ -1,0 +1,35 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Player_Bullet : MonoBehaviour {
+	public GameObject bulletPrefab;
+	public GameObject player;
+	public AudioClip gunSound;
+	public GameObject bulletEmitter;
+
+	public void  Awake () {
+		this.@player = GameObject.FindWithTag("MainCamera");
+	}
+
+	public void  Update () {
+		if( Input.GetMouseButtonDown(0))
+		{
+		var bullet = (GameObject)UnityEngine.Object.Instantiate(bulletPrefab, transform.position, Quaternion.identity);
+		// Aims at the screen centre, 30 units in front of the camera, not at the mouse position.
+		var mouse = new Vector3(Screen.@width / 2, Screen.@height / 2, 30);
+		var mouse2 = camera.ScreenToWorldPoint(mouse);
+		bullet.rigidbody.AddForce((mouse2 - transform.position).normalized * 1000, ForceMode.@Force);		//力道可自己調整修改
+		audio.clip = this.@gunSound;
+		audio.Play();	//這行記得要加上去阿～不然會出現找不到聲音阿～XD
+		this.@PlayParticles();
+		}
+	}
+
+	public void  PlayParticles () {
+		 Instantiate(bulletEmitter, transform.position, transform.rotation);	//製造出一個複製物件。
+		// Find returns a single object, so only one flash clone named this way is scheduled for
+		// removal.
+		Destroy(GameObject.Find("Flash01(Clone)"),0.1f);	//幾秒後消滅該物件。
+	}
+
+}
