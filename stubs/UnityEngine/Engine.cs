@@ -29,13 +29,21 @@ namespace UnityEngine {
 		public static void LoadLevel(string name) => Engine.next = name;
 	}
 
-	// Kept as key=value lines in the file at path.
+	// Kept as key=value lines in the file at path, read once per path and written on each SetInt.
 	public static class PlayerPrefs {
 		public static string path = "PlayerPrefs.txt";
+		private static string readFrom;
+		private static Dictionary<string, int> prefs;
 
-		private static Dictionary<string, int> Read() => File.Exists(path)
-			? File.ReadAllLines(path).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
-			: new Dictionary<string, int>();
+		private static Dictionary<string, int> Read() {
+			if (readFrom != path) {
+				readFrom = path;
+				prefs = File.Exists(path)
+					? File.ReadAllLines(path).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+					: new Dictionary<string, int>();
+			}
+			return prefs;
+		}
 
 		public static bool HasKey(string key) => Read().ContainsKey(key);
 		public static int GetInt(string key) => Read().GetValueOrDefault(key);
