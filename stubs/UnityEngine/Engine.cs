@@ -121,10 +121,14 @@ namespace UnityEngine {
 					var (a, b) = (all[i], all[j]);
 					if ((a.transform.position - b.transform.position).magnitude >= a.radius + b.radius) contacts.Remove((a, b));
 					else if (contacts.Add((a, b))) {
-						foreach (var c in a.gameObject.components.ToArray()) Send(c, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
-						foreach (var c in b.gameObject.components.ToArray()) Send(c, "OnCollisionEnter", new Collision { gameObject = a.gameObject });
+						Hit(a, b);
+						Hit(b, a);
 					}
 				}
+		}
+
+		private static void Hit(SphereCollider a, SphereCollider b) {
+			foreach (var c in a.gameObject.components.ToArray()) Send(c, "OnCollisionEnter", new Collision { gameObject = b.gameObject });
 		}
 
 		// Runs a coroutine to its next yield; WaitForSeconds delays the next step.
