@@ -62,8 +62,8 @@ public class AI_Enemy : MonoBehaviour {
 	}
 
 	public void  PlayParticles () {
-		 Instantiate(explosion, transform.position, transform.rotation);	//製造出一個複製物件。
-		Destroy(GameObject.Find("Explosion01a(Clone)"),0.5f);	//幾秒後消滅該物件。
+		var explosionClone = Instantiate(explosion, transform.position, transform.rotation);	//製造出一個複製物件。
+		Destroy(explosionClone,0.5f);	//幾秒後消滅該物件。
 	}
 
 }

@@ -47,8 +47,9 @@ public class GUI_Title : MonoBehaviour {
 
 	public void  OnGUI () {
 		var showGUI_ = true;
-		// On 800x600 the title sits at (200, 75, 400, 300). sw and sh are read once, in the
-		// constructor.
+		this.@sw = Screen.width;
+		this.@sh = Screen.height;
+		// On 800x600 the title sits at (200, 75, 400, 300).
 		var guiRect = new Rect(this.@sw / 4, this.@sh / 8, this.@sw / 2, this.@sh / 2);
 		GUI.Label(guiRect, "F16 Shooting",labelstyle);
 		GUI.Label(new Rect(this.@sw / 2, this.@sh / 10, this.@sw / 2, this.@sh / 2),"HighScore : " + PlayerPrefs.@GetInt("highScore"),labelstyle3);

@@ -26,10 +26,8 @@ public class Player_Bullet : MonoBehaviour {
 	}
 
 	public void  PlayParticles () {
-		 Instantiate(bulletEmitter, transform.position, transform.rotation);	//製造出一個複製物件。
-		// Find returns a single object, so only one flash clone named this way is scheduled for
-		// removal.
-		Destroy(GameObject.Find("Flash01(Clone)"),0.1f);	//幾秒後消滅該物件。
+		var flash = Instantiate(bulletEmitter, transform.position, transform.rotation);	//製造出一個複製物件。
+		Destroy(flash,0.1f);	//幾秒後消滅該物件。
 	}
 
 }

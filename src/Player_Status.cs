@@ -11,16 +11,18 @@ public class Player_Status : MonoBehaviour {
 	private float level;
 	private float SumTime;
 	private float interval;
+	private bool dying;
 	
 	public Player_Status() {
-		this.@health = 10.0f;
+		this.@health = 6.0f;
 		this.@interval = 10;
 	}
 
 	public void  Update () {
-		// Health starts at 10, and Die starts only when it is exactly 0.
-		if(this.@health == 0)
+		// Health starts at 6, as many as the lives shown, and Die starts once, when it falls to 0.
+		if(this.@health <= 0 && !this.@dying)
 		{
+			this.@dying = true;
 			StartCoroutine(this.@Die());
 		}
 		

@@ -120,6 +120,9 @@ public class GameTests {
 		Player.SendMessage("AddScore", 40);
 		Status.health = 1;
 		Player.SendMessage("ApplyDamage", 1);
+		Player.SendMessage("ApplyDamage", 1);
+		Engine.Frame();
+		Player.SendMessage("AddScore", 10);
 		Engine.Frame();
 		Assert.Equal(40, PlayerPrefs.GetInt("Score"));
 		Assert.Equal(40, PlayerPrefs.GetInt("highScore"));
@@ -204,7 +207,7 @@ public class GameTests {
 		Engine.log.Clear();
 		Run(1.2f);
 		Assert.Equal(new[] { "play deathSound1", "play deathSound2" }, Engine.log);
-		Assert.Equal(8, Status.health);
+		Assert.Equal(4, Status.health);
 	}
 
 	[Fact]
@@ -218,7 +221,7 @@ public class GameTests {
 		Run(1);
 		Assert.Single(Engine.objects, o => o.name == "Enemy Bullet(Clone)");
 		Run(1.3f);
-		Assert.Equal(9, Status.health);
+		Assert.Equal(5, Status.health);
 		Assert.Equal(5, GUI_health.LIVES);
 		Assert.Equal("health5", Texture("GUI_health"));
 	}
