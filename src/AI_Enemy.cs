@@ -47,7 +47,6 @@ public class AI_Enemy : MonoBehaviour {
 	}
 
 	public void  OnCollisionEnter ( Collision other ) {
-		var player1 = GameObject.FindWithTag("MainCamera");
 		if(other.gameObject.tag=="MainCamera")
 		{
 			this.@PlayParticles();		//這裡要放你想要的動畫還有粒子的名稱

@@ -25,8 +25,7 @@ public class Enemy_Bullet : MonoBehaviour {
 			
 		int seconds = (int)Time.time;
 		// Shoots only during odd whole seconds (1, 3, 5…).
-		int currentsecond = seconds % 2;
-		if(currentsecond != 0 )
+		if(seconds % 2 != 0 )
 		{
 			this.@Shoot(seconds);	//射出子彈
 		}

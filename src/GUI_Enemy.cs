@@ -34,8 +34,7 @@ public class GUI_Enemy : MonoBehaviour {
 	}
 
 	public void  OnGUI () {
-		var showGUI_ = true;
-		if(this.@under30 == showGUI_ && this.@showGUI == showGUI_)
+		if(this.@under30 && this.@showGUI)
 		{
 			float w = Screen.width;
 			float h = Screen.height;

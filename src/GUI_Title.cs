@@ -46,21 +46,20 @@ public class GUI_Title : MonoBehaviour {
 	}
 
 	public void  OnGUI () {
-		var showGUI_ = true;
 		this.@sw = Screen.width;
 		this.@sh = Screen.height;
 		// On 800x600 the title sits at (200, 75, 400, 300).
 		var guiRect = new Rect(this.@sw / 4, this.@sh / 8, this.@sw / 2, this.@sh / 2);
 		GUI.Label(guiRect, "F16 Shooting",labelstyle);
 		GUI.Label(new Rect(this.@sw / 2, this.@sh / 10, this.@sw / 2, this.@sh / 2),"HighScore : " + PlayerPrefs.@GetInt("highScore"),labelstyle3);
-		if(this.@showGUI == showGUI_)
+		if(this.@showGUI)
 		{
 		GUI.Label(new Rect(this.@sw / 2, this.@sh / 2, this.@sw / 2, this.@sh / 2),"Touch Screen",labelstyle2);
 		}
 		// The Highscore button only acts while the tutorial prompt is closed (flag false).
 		if(GUI.Button(new Rect(this.@sh / 8 + 40 , this.@sh - this.@sh / 6 * 2, this.@sh / 8, this.@sh / 8), "",labelstyle4))
 		{	
-			if(this.@flag!=showGUI_)
+			if(!this.@flag)
 			{
 				audio.clip = this.@OkSound;
 				audio.Play();	//這行記得要加上去阿～不然會出現找不到聲音阿～XD

@@ -16,7 +16,6 @@ public class GUI_Tutorial : MonoBehaviour {
 	public void  Update () {
 			// COUNT 2 to 8 each pick a texture. Any other value, including 0, 1 or anything out of
 			// range, shows count0.
-			int COUNT = GUI_Tutorial.@COUNT;
 			if(COUNT ==8)
 			{
 				guiTexture.texture = count8;

@@ -17,20 +17,18 @@ public class GUI_Warning : MonoBehaviour {
 
 
 	public void  Update () {
-		var showGUI = true;
 		this.@SumTime += Time.deltaTime;
 		// Blinks every 0.2 s only while key is true. Once key is false, showGUI is forced false
 		// and texture2 stays.
-		if(!(this.@SumTime <= this.@interval) && key == showGUI)
+		if(!(this.@SumTime <= this.@interval) && key)
 		{
 			this.@showGUI = !this.@showGUI;
 			this.@SumTime=0;
 		}
 		if(!key) this.@showGUI=false;
 		
-		showGUI = this.@showGUI;
-		if(showGUI == true ) guiTexture.texture = textureUp;
-		else if(!showGUI) guiTexture.texture = texture2;
+		if(this.@showGUI) guiTexture.texture = textureUp;
+		else if(!this.@showGUI) guiTexture.texture = texture2;
 	}
 
 }

@@ -16,7 +16,6 @@ public class GUI_health : MonoBehaviour {
 			// LIVES is static, so it keeps its value across scene loads until Player_Status.Die
 			// resets it. Values 0 to 6 map to textures. Anything else leaves the last texture
 			// shown.
-			int LIVES = GUI_health.@LIVES;
 			if(LIVES == 0)
 			{
 				guiTexture.texture = health0;

@@ -85,10 +85,9 @@ public class Tutorial : MonoBehaviour
 	}
 	public void OnGUI()
 	{
-		bool flag=true;
 		float width=Screen.width;
 		float height=Screen.height;
-		if(showGUI==flag)
+		if(showGUI)
 		{   
 		    Rect pos1=new Rect(width/2,height/2,width/2,height/2);
 			GUI.Label(pos1,"Touch Screen",labelstyle);

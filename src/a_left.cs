@@ -14,16 +14,15 @@ public class a_left : MonoBehaviour
 	/// </summary>
 	public void Update()
 	{   
-	    bool flag=true;
 	    SumTime+=Time.deltaTime;
-		if(SumTime > interval && key==flag)
+		if(SumTime > interval && key)
         {
 			showGUI=!showGUI;
 			SumTime=0;	
 		}
 		if(key == false)
 		    showGUI=false;
-		if(showGUI == flag)
+		if(showGUI)
 		   guiTexture.texture=textureLeft;
 		else if(showGUI == false)
 		   guiTexture.texture=texture2;
