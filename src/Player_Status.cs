@@ -53,10 +53,10 @@ public class Player_Status : MonoBehaviour {
 		
 		// Always saved for the GameOver screen. highScore is replaced only when beaten, and then
 		// rankingFlag goes back to 0.
-		PlayerPrefs.@SetInt("Score", (System.Int32)this.@Score);
+		PlayerPrefs.@SetInt("Score", (int)this.@Score);
 		if((this.@Score > PlayerPrefs.@GetInt("highScore")))
 		{
-			PlayerPrefs.@SetInt("highScore", (System.Int32)this.@Score);
+			PlayerPrefs.@SetInt("highScore", (int)this.@Score);
 			PlayerPrefs.@SetInt("rankingFlag", 0);
 		}
 		
