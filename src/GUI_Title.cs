@@ -9,7 +9,7 @@ public class GUI_Title : MonoBehaviour {
 	public GUIStyle labelstyle3;
 	public GUIStyle labelstyle4;
 	public GUISkin skin;
-	private bool flag = false;
+	private bool tutorialPrompt = false;
 	private int highScore;
 	public AudioClip OkSound;
 	private float SumTime;
@@ -56,10 +56,10 @@ public class GUI_Title : MonoBehaviour {
 		{
 		GUI.Label(new Rect(this.@sw / 2, this.@sh / 2, this.@sw / 2, this.@sh / 2),"Touch Screen",labelstyle2);
 		}
-		// The Highscore button only acts while the tutorial prompt is closed (flag false).
+		// The Highscore button only acts while the tutorial prompt is closed (tutorialPrompt false).
 		if(GUI.Button(new Rect(this.@sh / 8 + 40 , this.@sh - this.@sh / 6 * 2, this.@sh / 8, this.@sh / 8), "",labelstyle4))
 		{	
-			if(!this.@flag)
+			if(!this.@tutorialPrompt)
 			{
 				audio.clip = this.@OkSound;
 				audio.Play();	//這行記得要加上去阿～不然會出現找不到聲音阿～XD
@@ -71,14 +71,14 @@ public class GUI_Title : MonoBehaviour {
 		GUI.skin = this.@skin;
 		// Opens the "Tutorial?" prompt. The full-screen start button is then no longer drawn.
 		if(GUI.Button(new Rect(20, this.@sh - this.@sh / 6 * 2, this.@sh / 8, this.@sh / 8), "", "button"))
-			{	this.@flag = true;
+			{	this.@tutorialPrompt = true;
 				audio.clip = this.@OkSound;
 				audio.Play();	//這行記得要加上去阿～不然會出現找不到聲音阿～XD
 				
 			}	
 			
 			
-			if(!(this.@flag))
+			if(!(this.@tutorialPrompt))
 			{
 		 	// A full-screen button covers the screen, so any click here starts Main.
 		 	if(GUI.Button(new Rect(0, 0, this.sw, this.@sh),"","textfield"))
@@ -92,14 +92,14 @@ public class GUI_Title : MonoBehaviour {
 			}else
 			{
 				GUI.Label(new Rect(this.@sw / 4, this.@sh / 3, this.@sw / 2, this.@sh / 3), "Tutorial?", "window");
-				// Yes goes to Tutorial. No clears flag and returns to the plain title.
+				// Yes goes to Tutorial. No clears tutorialPrompt and returns to the plain title.
 				if (GUI.Button(new Rect(this.@sw / 4 + 20, this.@sh / 2, this.@sw / 10, this.sh / 10), "Yes","textarea"))
 			{
 				Application.LoadLevel("Tutorial");
 			}
 			if (GUI.Button(new Rect(this.@sw / 4 +this.@sw / 2-this.@sw / 10-20 , this.@sh / 2, this.@sw / 10, this.sh / 10), "No","textarea"))
 			{	
-				this.@flag = false;
+				this.@tutorialPrompt = false;
 			}	
 			}
 				
