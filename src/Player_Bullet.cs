@@ -16,9 +16,9 @@ public class Player_Bullet : MonoBehaviour {
 		{
 		var bullet = (GameObject)UnityEngine.Object.Instantiate(bulletPrefab, transform.position, Quaternion.identity);
 		// Aims at the screen centre, 30 units in front of the camera, not at the mouse position.
-		var mouse = new Vector3(Screen.@width / 2, Screen.@height / 2, 30);
-		var mouse2 = camera.ScreenToWorldPoint(mouse);
-		bullet.rigidbody.AddForce((mouse2 - transform.position).normalized * 1000, ForceMode.@Force);		//力道可自己調整修改
+		var screenCenter = new Vector3(Screen.@width / 2, Screen.@height / 2, 30);
+		var aimPoint = camera.ScreenToWorldPoint(screenCenter);
+		bullet.rigidbody.AddForce((aimPoint - transform.position).normalized * 1000, ForceMode.@Force);		//力道可自己調整修改
 		audio.clip = this.@gunSound;
 		audio.Play();	//這行記得要加上去阿～不然會出現找不到聲音阿～XD
 		this.@PlayParticles();
