@@ -12,8 +12,8 @@ public class Tutorial : MonoBehaviour
 	private float interval=1.0f;
 	private bool showGUI=true;
 	private int count=0;
-	private float SumTime2=0;
-	private float interval2=0.05f;
+	private float typingTime=0;
+	private float typingInterval=0.05f;
 	string text0="ようこそ,チュートリアルの世界へ.";
 	string text1="ここでは,このゲームの操作方法を説明します.";
 	string text2="始めに,このゲームはシューティングゲームです.ハイスコアを目指します.";
@@ -52,10 +52,10 @@ public class Tutorial : MonoBehaviour
 		   if(count >= 11)
 		      StartCoroutine(End());
 		}
-		SumTime2+=Time.deltaTime;
+		typingTime+=Time.deltaTime;
 		// Typing ticks every 0.05 s of frame time, so a 20-character line takes about one second;
 		// length keeps rising past the end, which the bounds checks absorb.
-		if(SumTime2 > interval2)
+		if(typingTime > typingInterval)
 		{
 			// Only the line matching count is appended; once count reaches 11 nothing is typed.
 			if(count==0 && text0.Length > length){display += text0.Substring(length,1);}
@@ -70,7 +70,7 @@ public class Tutorial : MonoBehaviour
 			if(count==9 && text9.Length > length){display += text9.Substring(length,1);}
 			if(count==10 && text10.Length > length){display += text10.Substring(length,1);}
 			length++;
-			SumTime2=0;
+			typingTime=0;
 		}
 	}
 	
