@@ -2,9 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class MainCameraMove : MonoBehaviour {
-	public MainCameraMove() {
-	}
-
 	public void  Start () {
 	
 	}
