@@ -16,8 +16,6 @@ public class GUI_Title : MonoBehaviour {
 	private float interval;
 	private bool showGUI;
 	public GUI_Title() {
-		this.@sw = Screen.width;
-		this.@sh = Screen.height;
 		this.@interval = 1f;
 		this.@showGUI = true;
 	}
